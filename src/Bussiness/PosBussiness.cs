@@ -4,6 +4,7 @@ using CommonService.Utils;
 using CommonService.Utils.Common;
 using CommonService.Utils.Db;
 using EvteNex.Data;
+using EvteNex.DBProc;
 using EvteNex.InnerData;
 using DataProvider;
 using System;
@@ -39,7 +40,7 @@ namespace EvteNex.Bussiness
             // The order number is drawn from a sequence named by "JDSALEDD" plus the machine id
             // padded to two digits. For example, machine 7 gives "JDSALEDD07". PadLeft never
             // truncates, so machine 123 gives "JDSALEDD123".
-            strBHZT1 = DbUtils.UpdateBHZT1(strBHZT1, BH + posId.ToString().PadLeft(2, '0'));
+            strBHZT1 = PosDBProc.UpdateBHZT(reqObj.StoreId, BH + posId.ToString().PadLeft(2, '0'));
             object objForLock = new object();
             IDataProvider _dataProvider = DbHelper.PosProvider();
             try
@@ -210,7 +211,7 @@ namespace EvteNex.Bussiness
             string strBHZT1 = "";
             string BH = "JDSALEDD";
 
-            strBHZT1 = DbUtils.UpdateBHZT1(strBHZT1, BH + ticketInfo.storeId.ToString().PadLeft(2, '0'));
+            strBHZT1 = PosDBProc.UpdateBHZT(ticketInfo.storeId, BH + ticketInfo.storeId.ToString().PadLeft(2, '0'));
             // An empty number stops the save here, before any transaction is opened, so there is
             // nothing to roll back.
             if (string.IsNullOrEmpty(strBHZT1))
