@@ -43,7 +43,7 @@ namespace EvteNex.Proc
             {
                 // Passes the whole request object, not its Data field, so the order fields are
                 // read from the top level of the request.
-                return Func_SaveOrderOrder(innerReqObj, out resObj, out msgInfo);
+                return Func_SaveOrderOrder(reqObj, out resObj, out msgInfo);
             }
             else
             {
