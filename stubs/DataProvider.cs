@@ -4,7 +4,6 @@
 using Npgsql;
 using NpgsqlTypes;
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
@@ -151,10 +150,10 @@ namespace DataProvider
             return parameter;
         }
 
-        private void Call(string name, IEnumerable<NpgsqlParameter> parameters)
+        private void Call(string name, NpgsqlParameter[] parameters)
         {
             NpgsqlCommand command = new NpgsqlCommand(name.Trim()) { CommandType = CommandType.StoredProcedure };
-            command.Parameters.AddRange(parameters.ToArray());
+            command.Parameters.AddRange(parameters);
             Run(command, c => c.ExecuteNonQuery());
         }
 
