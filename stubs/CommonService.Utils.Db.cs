@@ -60,7 +60,15 @@ namespace CommonService.Utils.Db
         /// </summary>
         public static DataTable SelectAll(string sql, object param)
         {
-            return PosProvider().Select(sql, param);
+            return SelectAll(PosProvider(), sql, param);
+        }
+
+        /// <summary>
+        /// Reads on the provider's connection, inside its transaction when one is open.
+        /// </summary>
+        public static DataTable SelectAll(IDataProvider provider, string sql, object param)
+        {
+            return provider.Select(sql, param);
         }
 
         public static object ExecuteProcedure(IDataProvider provider, string name, object param)

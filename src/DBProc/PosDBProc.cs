@@ -21,13 +21,12 @@ namespace EvteNex.DBProc
         {
             msg = string.Empty;
             res = null;
-            // int.Parse throws on a null or non-numeric InterfaceId. This happens outside the try
-            // block, so the exception reaches the caller.
-            int id = int.Parse(reqObj.InterfaceId);
 
             StringBuilder sbSql = new StringBuilder();
             try
             {
+                // A null or non-numeric InterfaceId ends in the catch block below.
+                int id = int.Parse(reqObj.InterfaceId);
                 object oParam = new object();
                 sbSql.Append("select ID,NAME,APPKEY,APPSECRET,URL,VAL1,VAL2,VAL3,VAL4,VAL5 from POS_INTERFACE WHERE ID=:ID ");
                 if (!string.IsNullOrEmpty(reqObj.Sktno))
@@ -38,6 +37,7 @@ namespace EvteNex.DBProc
                 {
                     sbSql.Append(" AND (FDBH=:FDBH OR FDBH=:FDBH1) ");
                 }
+                sbSql.Append(" ORDER BY CASE VAL1 WHEN :SKTNO THEN 0 ELSE 1 END, CASE FDBH WHEN :FDBH THEN 0 ELSE 1 END ");
                 // The parameter object always carries every name, even when the matching clause
                 // was not added to the SQL. The query itself binds the raw InterfaceId string.
                 oParam = new { ID = reqObj.InterfaceId, SKTNO = reqObj.Sktno, SKTNO1 = -1, FDBH = reqObj.StoreId, FDBH1 = -1 };
@@ -45,7 +45,7 @@ namespace EvteNex.DBProc
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     // If several rows match, such as one exact row and one -1 row, the first row
-                    // is taken. The query has no ORDER BY, so the row order is not guaranteed.
+                    // is taken: the exact machine first, then the exact store.
                     res = new InterfaceParam();
                     res.Id = id;
                     res.Name = DbUtils.GetString(dt.Rows[0]["NAME"]);
@@ -108,24 +108,22 @@ namespace EvteNex.DBProc
                         return bhzt;
                     }
                 }
-                // The read-back runs after commit and through a separate DbHelper call, not
-                // through pro. A concurrent increment between the commit and the select can
-                // therefore cause two callers to read the same value.
-                DbHelper.CommitTransaction(pro);
-
+                // The read-back runs through pro before the commit, while the updated row is
+                // still locked, so no other caller can draw in between.
                 sbSql.Length = 0;
                 sbSql.Append("select REC_NUM from BHZT where TBLNAME=:TBLNAME AND FDBH=:FDBH ");
                 para = new { FDBH = storeId, TBLNAME = TblName };
-                DataTable dt = DbHelper.SelectAll(sbSql.ToString(), para);
+                DataTable dt = DbHelper.SelectAll(pro, sbSql.ToString(), para);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     bhzt = DbUtils.GetString(dt.Rows[0]["REC_NUM"]);
                 }
+                DbHelper.CommitTransaction(pro);
             }
             catch (Exception ex)
             {
                 bhzt = "";
-                // This also runs when the exception occurs after the commit, during the select.
+                LogHelper.Error("UpdateBHZT-异常", storeId + TblName, ex, "");
                 DbHelper.RollBackTransaction(pro);
             }
             #endregion
