@@ -31,7 +31,8 @@ namespace EvteNex.Tests
             JObject order = Order(out string store, out string cashier, out int goodsId);
             Assert.True(PosProc.General(order, out _, out MsgInfo msgInfo), msgInfo?.Msg);
             order["flowNo"] = 2;
-            Assert.True(PosProc.General(order, out _, out msgInfo), msgInfo?.Msg);
+            JObject envelope = new JObject { ["tradeType"] = "OPENORDER", ["storeId"] = store, ["data"] = order };
+            Assert.True(PosProc.General(envelope, out _, out msgInfo), msgInfo?.Msg);
 
             var sale = new { MCID = store, SKTNO = cashier, JLBH = 1, SP_ID = goodsId };
             Assert.Equal(1, Db.Count("select * from JDSALEDD where JLBH = :JLBH and MCID = :MCID", sale));

@@ -59,8 +59,8 @@ namespace EvteNex.InnerData
         /// </summary>
         private string storeId;
         /// <summary>
-        /// The payload is left untyped. PosProc reads the order from the top-level object instead
-        /// of from this field.
+        /// The payload is left untyped. PosProc reads the order from this field, or from the
+        /// top-level object when it is empty.
         /// </summary>
         private object data;
 

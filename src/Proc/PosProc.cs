@@ -41,9 +41,9 @@ namespace EvteNex.Proc
             // The comparison is case-sensitive, so "openorder" is rejected.
             if (tradeType.Equals("OPENORDER"))
             {
-                // Passes the whole request object, not its Data field, so the order fields are
-                // read from the top level of the request.
-                return Func_SaveOrderOrder(reqObj, out resObj, out msgInfo);
+                // The order is read from the request's Data field when it carries one, else from
+                // the top level of the request.
+                return Func_SaveOrderOrder(innerReqObj.Data ?? reqObj, out resObj, out msgInfo);
             }
             else
             {
