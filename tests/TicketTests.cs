@@ -30,7 +30,7 @@ namespace EvteNex.Tests
         }
 
         [Fact]
-        public void ProcMake_old_RunTheProceduresFromParameterText()
+        public void ProcedureHelpers_RunTheProceduresFromParameterText()
         {
             IDataProvider provider = DbHelper.PosProvider();
             DbHelper.BeginTransaction(provider);
@@ -38,6 +38,12 @@ namespace EvteNex.Tests
             {
                 Assert.True(PosBussiness.ProcMake_WLSHD_old(provider, "POS01", 15, out MsgInfo msgInfo), msgInfo?.Msg);
                 Assert.True(PosBussiness.ProcMake_SSXZ_old(provider, "POS01", 15, out msgInfo), msgInfo?.Msg);
+
+                // PROCXSJL with the parameter names that ProcXSJL's text gives, recording what it gets
+                DbHelper.InsertOrUpdateSql(provider, "DROP PROCEDURE PROCXSJL; CREATE PROCEDURE PROCXSJL(p_SKTNO VARCHAR, p_JLBH NUMERIC)"
+                    + " LANGUAGE plpgsql AS $$ BEGIN INSERT INTO XSJL(SKTNO, JLBH) VALUES (p_SKTNO, p_JLBH); END $$", new { });
+                Assert.True(PosBussiness.ProcXSJL(provider, "POS01", 15, out msgInfo), msgInfo?.Msg);
+                Assert.Equal(1, provider.Select("select * from XSJL where SKTNO = 'POS01' and JLBH = 15", new { }).Rows.Count);
             }
             finally
             {
@@ -46,7 +52,7 @@ namespace EvteNex.Tests
         }
 
         [Fact]
-        public void ProcMake_SSXZ_old_FailsWithTheTextThatTheProcedureGives()
+        public void ProcMake_SSXZ_FailsWithTheTextThatTheProcedureGives()
         {
             IDataProvider provider = DbHelper.PosProvider();
             DbHelper.BeginTransaction(provider);
@@ -55,6 +61,8 @@ namespace EvteNex.Tests
                 DbHelper.InsertOrUpdateSql(provider, "CREATE OR REPLACE PROCEDURE Make_SSXZ(p_SKTNO VARCHAR, p_SKTJLBH NUMERIC, OUT p_STR VARCHAR)"
                     + " LANGUAGE plpgsql AS $$ BEGIN SELECT 'no stock' INTO p_STR; END $$", new { });
                 Assert.False(PosBussiness.ProcMake_SSXZ_old(provider, "POS01", 15, out MsgInfo msgInfo));
+                Assert.EndsWith("保存(Make_SSXZ)失败！no stock", msgInfo.Msg);
+                Assert.False(PosBussiness.ProcMake_SSXZ(provider, "POS01", 15, out msgInfo));
                 Assert.EndsWith("保存(Make_SSXZ)失败！no stock", msgInfo.Msg);
             }
             finally

@@ -821,7 +821,7 @@ namespace EvteNex.Bussiness
             string sParam = "";
             msgInfo = null;
             sProcedureName = "PROCXSJL ";
-            sParam = "p_SKTNO,VARCHAR2,IN,p_JLBH,NUMBER,IN";
+            sParam = "p_SKTNO,VARCHAR2," + sktno + ",IN;p_JLBH,NUMBER," + jlbh + ",IN";
 
             try
             {
@@ -1019,7 +1019,8 @@ namespace EvteNex.Bussiness
             string sProcedureName = "Make_SSXZ";
             msgInfo = null;
 
-            // Same parameters as Make_WLSHD: the cashier number and the flow number as text.
+            // Same parameters as Make_WLSHD: the cashier number and the flow number as text,
+            // and the output p_STR.
             ProcMake_SSXZReq paramObj = new ProcMake_SSXZReq() { p_SKTNO = sktno, p_SKTJLBH = jlbh.ToString() };
 
             try
@@ -1028,7 +1029,13 @@ namespace EvteNex.Bussiness
 
                 LogHelper.Info("ProcMake_SSXZ", "家电开单", " res=" + JsonHelper.ToJson(res), "");
 
-                // Only an exception counts as failure. The result is logged and never inspected.
+                // As in ProcMake_SSXZ_old, an empty or "null" p_STR means success. Any other text
+                // fails the save and carries that text in the MsgInfo.
+                if (!string.IsNullOrEmpty(paramObj.p_STR) && paramObj.p_STR.ToLower() != "null")
+                {
+                    msgInfo = ErrorMsg.E2001("家电开单", "保存(Make_SSXZ)失败！" + paramObj.p_STR, "");
+                    return false;
+                }
                 return true;
             }
             catch (Exception ex)
