@@ -26,7 +26,7 @@ namespace EvteNex.Proc
                 // can be read as P_Innner_Request.
                 innerReqObj = JsonHelper.FromJson<P_Innner_Request>(JsonHelper.ToJson(reqObj));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 msgInfo = ErrorMsg.E2001("入参转化失败");
                 return false;
@@ -39,7 +39,7 @@ namespace EvteNex.Proc
             }
 
             // The comparison is case-sensitive, so "openorder" is rejected.
-            if (tradeType.Equals("OPENORDER"))
+            if (tradeType.Equals(CommonData.TRADETYPE_OPEN))
             {
                 // The order is read from the request's Data field when it carries one, else from
                 // the top level of the request.
@@ -64,10 +64,8 @@ namespace EvteNex.Proc
             msgInfo = null;
 
             bool ret = false;
-            Data.JD_PosOrderInfo tradeInfo = new Data.JD_PosOrderInfo();
-            // A null result here means the JSON mapped to null. The object created on the line
-            // above is discarded.
-            tradeInfo = JsonHelper.FromJson<Data.JD_PosOrderInfo>(JsonHelper.ToJson(reqObj));
+            // A null result here means the JSON mapped to null.
+            Data.JD_PosOrderInfo tradeInfo = JsonHelper.FromJson<Data.JD_PosOrderInfo>(JsonHelper.ToJson(reqObj));
             if (tradeInfo == null)
             {
                 msgInfo = ErrorMsg.E2001("家电开单", "入参无效！", "");
@@ -113,9 +111,9 @@ namespace EvteNex.Proc
                         return ret;
                     }
                     int discSum = 0;
-                    foreach (Data.JD_PosGoodsDisc disk in goodsInfo.discList)
+                    foreach (Data.JD_PosGoodsDisc disc in goodsInfo.discList)
                     {
-                        discSum += disk.discMoney;
+                        discSum += disc.discMoney;
                     }
                     if (discSum != goodsInfo.discount)
                     {
