@@ -41,7 +41,7 @@ namespace EvteNex.Bussiness
             // padded to two digits. For example, machine 7 gives "JDSALEDD07". PadLeft never
             // truncates, so machine 123 gives "JDSALEDD123".
             strBHZT1 = PosDBProc.UpdateBHZT(reqObj.StoreId, BH + posId.ToString().PadLeft(2, '0'));
-            object objForLock = new object();
+            object paramObj = new object();
             IDataProvider _dataProvider = DbHelper.PosProvider();
             try
             {
@@ -53,7 +53,7 @@ namespace EvteNex.Bussiness
                 sbSql.Length = 0;
                 sbSql.Append("insert into JDSALEDD(JLBH,LXR,SHDZ,SHRQ,GDDH,SJDH,BZ,DJR,DJRMC,DJSJ,SHFY,ZFFS,SHQY,SHFS,MCID,CHFS,SHLX,YDFS,AZQY,BJ_AZ,FXMZH,BJ_MFAZ,DJJE)");
                 sbSql.Append("values (:JLBH,:LXR,:SHDZ,:SHRQ,:GDDH,:SJDH,:BZ,:DJR,:DJRMC,:DJSJ,:SHFY,:ZFFS,:SHQY,:SHFS,:MCID,:CHFS,:SHLX,:YDFS,:AZQY,:BJ_AZ,:FXMZH,:BJ_MFAZ,:DJJE)");
-                objForLock = new
+                paramObj = new
                 {
                     JLBH = strBHZT1,
                     LXR = req.goodsDistributionInfo.recvUserName,
@@ -81,7 +81,7 @@ namespace EvteNex.Bussiness
                 };
                 // Anything other than exactly one affected row counts as a failure of the whole
                 // order.
-                if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                 {
                     {
                         msgInfo = ErrorMsg.E2001("家电开单", "保存(JDSALEDD)失败！", "");
@@ -106,7 +106,7 @@ namespace EvteNex.Bussiness
                     sbSql.Length = 0;
                     sbSql.Append("insert into JDSALEDD_SP(JLBH,INX,SP_ID,SPJX,PSZX,DEPTID,SHSL,LSDJ,XSDJ,XSJE,ZKJE,YTHSL,JSM,ZDLSDJ1,ZDLSDJ2)");
                     sbSql.Append("values(:JLBH,:INX,:SP_ID,:SPJX,:PSZX,:DEPTID,:SHSL,:LSDJ,:XSDJ,:XSJE,:ZKJE,:YTHSL,:JSM,:ZDLSDJ1,:ZDLSDJ2)");
-                    objForLock = new
+                    paramObj = new
                     {
                         JLBH = strBHZT1,
                         INX = good.CrmInx,
@@ -124,7 +124,7 @@ namespace EvteNex.Bussiness
                         ZDLSDJ1 = CommonUtils.MoneyToString(good.OneFixedPrice),
                         ZDLSDJ2 = CommonUtils.MoneyToString(good.TwoFixedPrice),
                     };
-                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                     {
                         {
                             msgInfo = ErrorMsg.E2001("家电开单", "保存(JDSALEDD_SP)失败！", "");
@@ -142,7 +142,7 @@ namespace EvteNex.Bussiness
                         sbSql.Length = 0;
                         sbSql.Append("insert into JDSALEDD_SP_FPC(JLBH,INX,SP_ID,SPJX,PSZX,DEPTID,SPSL,LSDJ,XSDJ,YCLBJ,HQJE)");
                         sbSql.Append("values(:JLBH,:INX,:SP_ID,:SPJX,:PSZX,:DEPTID,:SPSL,:LSDJ,:XSDJ,:YCLBJ,:HQJE)");
-                        objForLock = new
+                        paramObj = new
                         {
                             JLBH = strBHZT1,
                             INX = inx,
@@ -156,7 +156,7 @@ namespace EvteNex.Bussiness
                             YCLBJ = 0,
                             HQJE = 0
                         };
-                        if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                        if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                         {
                             {
                                 msgInfo = ErrorMsg.E2001("家电开单", "保存(JDSALEDD_SP_FPC)失败！", "");
@@ -206,7 +206,7 @@ namespace EvteNex.Bussiness
             bool flag = false;
             string v_JLBH = string.Empty;
             StringBuilder sbSql = new StringBuilder();
-            object objForLock = new object();
+            object paramObj = new object();
             //后台获取电子小票流水
             string strBHZT1 = "";
             string BH = "JDSALEDD";
@@ -328,11 +328,11 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object objForLock = new object();
+                object paramObj = new object();
                 sbSql.Length = 0;
                 sbSql.Append("insert into JDSALEDD(JLBH,LXR,SHDZ,SHRQ,GDDH,SJDH,BZ,DJR,DJRMC,DJSJ,SHFY,ZFFS,SHQY,SHFS,MCID,CHFS,YDFS,DJJE)");
                 sbSql.Append("values (:JLBH,:LXR,:SHDZ,:SHRQ,:GDDH,:SJDH,:BZ,:DJR,:DJRMC,:DJSJ,:SHFY,:ZFFS,:SHQY,:SHFS,:MCID,:CHFS,:YDFS,:DJJE)");
-                objForLock = new
+                paramObj = new
                 {
                     JLBH = ticketInfo.orderNo,
                     LXR = ticketInfo.deliveryInfo.recvUserName,
@@ -356,7 +356,7 @@ namespace EvteNex.Bussiness
                 };
                 // Anything other than one affected row fails the header. The caller then rolls
                 // back, since no lines have been written yet.
-                if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                 {
                     {
                         msgInfo = ErrorMsg.E2001("家电开单", "保存(JDSALEDD)失败！", "");
@@ -387,13 +387,13 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object objForLock = new object();
+                object paramObj = new object();
                 foreach (JD_PosGoodsItemInfo good in ticketInfo.goodsList)
                 {
                     sbSql.Length = 0;
                     sbSql.Append("insert into JDSALEDD_SP(JLBH,SKTNO,SKTNOJLBH,INX,SP_ID,SPJX,PSZX,DEPTID,SHSL,LSDJ,XSDJ,XSJE,ZKJE,YTHSL,JSM,ZDLSDJ1,ZDLSDJ2)");
                     sbSql.Append("values(:JLBH,:SKTNO,:SKTNOJLBH,:INX,:SP_ID,:SPJX,:PSZX,:DEPTID,:SHSL,:LSDJ,:XSDJ,:XSJE,:ZKJE,:YTHSL,:JSM,:ZDLSDJ1,:ZDLSDJ2)");
-                    objForLock = new
+                    paramObj = new
                     {
                         JLBH = ticketInfo.orderNo,
                         SKTNO = ticketInfo.cashierNo,
@@ -415,7 +415,7 @@ namespace EvteNex.Bussiness
                     };
                     // The order line must insert exactly one row before its per-unit rows are
                     // written.
-                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                     {
                         {
                             msgInfo = ErrorMsg.E2001("家电开单", "保存(JDSALEDD_SP)失败！", "");
@@ -429,7 +429,7 @@ namespace EvteNex.Bussiness
                         sbSql.Length = 0;
                         sbSql.Append("insert into JDSALEDD_SP_FPC(JLBH,INX,SP_ID,SPJX,PSZX,DEPTID,SPSL,LSDJ,XSDJ,YCLBJ,HQJE)");
                         sbSql.Append("values(:JLBH,:INX,:SP_ID,:SPJX,:PSZX,:DEPTID,:SPSL,:LSDJ,:XSDJ,:YCLBJ,:HQJE)");
-                        objForLock = new
+                        paramObj = new
                         {
                             JLBH = ticketInfo.orderNo,
                             INX = i,
@@ -443,7 +443,7 @@ namespace EvteNex.Bussiness
                             YCLBJ = 0,
                             HQJE = 0
                         };
-                        if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                        if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                         {
                             {
                                 msgInfo = ErrorMsg.E2001("家电开单", "保存(JDSALEDD_SP_FPC)失败！", "");
@@ -504,7 +504,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object objForLock = new object();
+                object paramObj = new object();
                 sbSql.Length = 0;
                 sbSql.Append("INSERT INTO XSJL(SKTNO,JLBH,JYSJ,JZRQ,SKY,VIPTYPE,VIPID,XSJE,THFHR,SKTNO_OLD,JLBH_OLD ");
                 // The XFJLID column and its parameter are added only when the version is not
@@ -520,7 +520,7 @@ namespace EvteNex.Bussiness
                     sbSql.Append(",:XFJLID  ");
                 }
                 sbSql.Append(" ) ");
-                objForLock = new
+                paramObj = new
                 {
                     SKTNO = ticketInfo.cashierNo,
                     JLBH = ticketInfo.flowNo,
@@ -537,7 +537,7 @@ namespace EvteNex.Bussiness
                 };
                 // flag becomes true only when exactly one sale row is inserted. Otherwise the
                 // failure message is set and false is returned.
-                if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) == 1)
+                if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) == 1)
                 {
                     flag = true;
                 }
@@ -568,7 +568,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object objForLock = new object();
+                object paramObj = new object();
                 // flag turns true only after the first goods line and its discounts are saved. An
                 // empty goods list therefore returns false, and the whole order rolls back.
                 for (int i = 0; i <= ticketInfo.goodsList.Count - 1; i++)
@@ -576,7 +576,7 @@ namespace EvteNex.Bussiness
                     sbSql.Length = 0;
                     sbSql.Append("insert into XSJLC(SKTNO,JLBH,TCKT_INX,INX,SP_ID,BARCODE,LSDJ,XSSL,XSJE,ZKJE,YHJE,DEPTID,SPJX,XSDD_JLBH)");
                     sbSql.Append("values (:SKTNO,:JLBH,:TCKT_INX,:INX,:SP_ID,:BARCODE,:LSDJ,:XSSL,:XSJE,:ZKJE,:YHJE,:DEPTID,:SPJX,:XSDD_JLBH)");
-                    objForLock = new
+                    paramObj = new
                     {
                         SKTNO = ticketInfo.cashierNo,
                         JLBH = ticketInfo.flowNo,
@@ -594,7 +594,7 @@ namespace EvteNex.Bussiness
                         XSDD_JLBH = ticketInfo.orderNo
                     };
 
-                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                     {
                         {
                             msgInfo = ErrorMsg.E2001("家电开单", "保存(XSJL)失败！", "");
@@ -639,7 +639,7 @@ namespace EvteNex.Bussiness
                     return true;
                 }
                 StringBuilder sbSql = new StringBuilder();
-                object objForLock = new object();
+                object paramObj = new object();
                 // Each discount becomes its own row under the line's TCKT_INX and INX. A list of 3
                 // writes 3 rows.
                 for (int i = 0; i <= goodsItem.discList.Count - 1; i++)
@@ -648,7 +648,7 @@ namespace EvteNex.Bussiness
                     sbSql.Length = 0;
                     sbSql.Append("INSERT INTO XSJLC_ZK(SKTNO, JLBH,TCKT_INX,INX,ZKLX,ZKJE,ZKL,REFNO)");
                     sbSql.Append("VALUES (:SKTNO,:JLBH,:TCKT_INX,:INX,:ZKLX,:ZKJE,:ZKL,:REFNO)");
-                    objForLock = new
+                    paramObj = new
                     {
                         SKTNO = cashierNo,
                         JLBH = flowNo.ToString(),
@@ -659,7 +659,7 @@ namespace EvteNex.Bussiness
                         ZKL = goodsItem.discList[i].discountRate,
                         REFNO = goodsItem.discList[i].discNo
                     };
-                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                     {
                         {
                             msgInfo = ErrorMsg.E2001("家电开单", "保存(XSJLC_ZK)失败！", "");
@@ -690,7 +690,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object objForLock = new object();
+                object paramObj = new object();
                 // As with the goods lines, an empty payment list leaves flag false, so a sale with
                 // no payments rolls back.
                 for (int i = 0; i <= ticketInfo.payList.Count - 1; i++)
@@ -698,7 +698,7 @@ namespace EvteNex.Bussiness
                     sbSql.Length = 0;
                     sbSql.Append("INSERT INTO XSJLM(SKTNO, JLBH, SKFS,SKJE,YYJE)");
                     sbSql.Append("VALUES (:SKTNO,:JLBH,:SKFS,:SKJE,:YYJE)");
-                    objForLock = new
+                    paramObj = new
                     {
                         SKTNO = ticketInfo.cashierNo,
                         JLBH = ticketInfo.flowNo,
@@ -707,7 +707,7 @@ namespace EvteNex.Bussiness
                         YYJE = CommonUtils.MoneyToString(ticketInfo.payList[i].extraMoney)
                     };
 
-                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                     {
                         {
                             msgInfo = ErrorMsg.E2001("家电开单", "保存(XSJLM)失败！", "");
@@ -739,14 +739,14 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object objForLock = new object();
+                object paramObj = new object();
                 // An empty salesperson list writes nothing and still returns true.
                 for (int i = 0; i < ticketInfo.salerInfoList.Count; i++)
                 {
                     sbSql.Length = 0;
                     sbSql.Append("INSERT INTO XSJLT(SKTNO, JLBH, TCKT_INX, YYY, DEPTID)");
                     sbSql.Append("VALUES (:SKTNO,:JLBH,:TCKT_INX,:YYY,:DEPTID)");
-                    objForLock = new
+                    paramObj = new
                     {
                         SKTNO = ticketInfo.cashierNo,
                         JLBH = ticketInfo.flowNo.ToString(),
@@ -754,7 +754,7 @@ namespace EvteNex.Bussiness
                         YYY = ticketInfo.salerInfoList[i].personId,
                         DEPTID = ticketInfo.salerInfoList[i].personDeptId.ToString()
                     };
-                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), objForLock) != 1)
+                    if (DbHelper.InsertOrUpdateSql(_dataProvider, sbSql.ToString(), paramObj) != 1)
                     {
                         {
                             msgInfo = ErrorMsg.E2001("家电开单", "保存(XSJLT)失败！", "");
