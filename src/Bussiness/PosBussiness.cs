@@ -31,7 +31,6 @@ namespace EvteNex.Bussiness
         {
             msgInfo = null;
             bool flag = false;
-            string v_JLBH = string.Empty;
             StringBuilder sbSql = new StringBuilder();
             //后台获取电子小票流水
             string strBHZT1 = "";
@@ -41,7 +40,7 @@ namespace EvteNex.Bussiness
             // padded to two digits. For example, machine 7 gives "JDSALEDD07". PadLeft never
             // truncates, so machine 123 gives "JDSALEDD123".
             strBHZT1 = PosDBProc.UpdateBHZT(reqObj.StoreId, BH + posId.ToString().PadLeft(2, '0'));
-            object paramObj = new object();
+            object paramObj;
             IDataProvider _dataProvider = DbHelper.PosProvider();
             try
             {
@@ -204,14 +203,11 @@ namespace EvteNex.Bussiness
         {
             msgInfo = null;
             bool flag = false;
-            string v_JLBH = string.Empty;
-            StringBuilder sbSql = new StringBuilder();
-            object paramObj = new object();
             //后台获取电子小票流水
             string strBHZT1 = "";
             string BH = "JDSALEDD";
 
-            strBHZT1 = PosDBProc.UpdateBHZT(ticketInfo.storeId, BH + ticketInfo.storeId.ToString().PadLeft(2, '0'));
+            strBHZT1 = PosDBProc.UpdateBHZT(ticketInfo.storeId, BH + ticketInfo.storeId.PadLeft(2, '0'));
             // An empty number stops the save here, before any transaction is opened, so there is
             // nothing to roll back.
             if (string.IsNullOrEmpty(strBHZT1))
@@ -328,7 +324,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object paramObj = new object();
+                object paramObj;
                 sbSql.Length = 0;
                 sbSql.Append("insert into JDSALEDD(JLBH,LXR,SHDZ,SHRQ,GDDH,SJDH,BZ,DJR,DJRMC,DJSJ,SHFY,ZFFS,SHQY,SHFS,MCID,CHFS,YDFS,DJJE)");
                 sbSql.Append("values (:JLBH,:LXR,:SHDZ,:SHRQ,:GDDH,:SJDH,:BZ,:DJR,:DJRMC,:DJSJ,:SHFY,:ZFFS,:SHQY,:SHFS,:MCID,:CHFS,:YDFS,:DJJE)");
@@ -387,7 +383,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object paramObj = new object();
+                object paramObj;
                 foreach (JD_PosGoodsItemInfo good in ticketInfo.goodsList)
                 {
                     sbSql.Length = 0;
@@ -494,7 +490,6 @@ namespace EvteNex.Bussiness
             {
                 vipType = ticketInfo.vipType;
             }
-            DateTime jzrq = ticketInfo.jzrq;
             // A null original cashier number is written as an empty string, so the column never
             // receives null from this code.
             if (string.IsNullOrEmpty(ticketInfo.cashierNoOld))
@@ -504,7 +499,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object paramObj = new object();
+                object paramObj;
                 sbSql.Length = 0;
                 sbSql.Append("INSERT INTO XSJL(SKTNO,JLBH,JYSJ,JZRQ,SKY,VIPTYPE,VIPID,XSJE,THFHR,SKTNO_OLD,JLBH_OLD ");
                 // The XFJLID column and its parameter are added only when the version is not
@@ -525,7 +520,7 @@ namespace EvteNex.Bussiness
                     SKTNO = ticketInfo.cashierNo,
                     JLBH = ticketInfo.flowNo,
                     JYSJ = ticketInfo.saleTime,
-                    JZRQ = jzrq,
+                    JZRQ = ticketInfo.jzrq,
                     SKY = ticketInfo.personID,
                     VIPTYPE = vipType,
                     VIPID = vipID,
@@ -568,7 +563,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object paramObj = new object();
+                object paramObj;
                 // flag turns true only after the first goods line and its discounts are saved. An
                 // empty goods list therefore returns false, and the whole order rolls back.
                 for (int i = 0; i <= ticketInfo.goodsList.Count - 1; i++)
@@ -639,7 +634,7 @@ namespace EvteNex.Bussiness
                     return true;
                 }
                 StringBuilder sbSql = new StringBuilder();
-                object paramObj = new object();
+                object paramObj;
                 // Each discount becomes its own row under the line's TCKT_INX and INX. A list of 3
                 // writes 3 rows.
                 for (int i = 0; i <= goodsItem.discList.Count - 1; i++)
@@ -690,7 +685,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object paramObj = new object();
+                object paramObj;
                 // As with the goods lines, an empty payment list leaves flag false, so a sale with
                 // no payments rolls back.
                 for (int i = 0; i <= ticketInfo.payList.Count - 1; i++)
@@ -739,7 +734,7 @@ namespace EvteNex.Bussiness
             try
             {
                 StringBuilder sbSql = new StringBuilder();
-                object paramObj = new object();
+                object paramObj;
                 // An empty salesperson list writes nothing and still returns true.
                 for (int i = 0; i < ticketInfo.salerInfoList.Count; i++)
                 {
