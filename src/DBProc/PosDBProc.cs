@@ -27,7 +27,6 @@ namespace EvteNex.DBProc
             {
                 // A null or non-numeric InterfaceId ends in the catch block below.
                 int id = int.Parse(reqObj.InterfaceId);
-                object oParam = new object();
                 sbSql.Append("select ID,NAME,APPKEY,APPSECRET,URL,VAL1,VAL2,VAL3,VAL4,VAL5 from POS_INTERFACE WHERE ID=:ID ");
                 if (!string.IsNullOrEmpty(reqObj.Sktno))
                 {
@@ -40,7 +39,7 @@ namespace EvteNex.DBProc
                 sbSql.Append(" ORDER BY CASE VAL1 WHEN :SKTNO THEN 0 ELSE 1 END, CASE FDBH WHEN :FDBH THEN 0 ELSE 1 END ");
                 // The parameter object always carries every name, even when the matching clause
                 // was not added to the SQL. The query itself binds the raw InterfaceId string.
-                oParam = new { ID = reqObj.InterfaceId, SKTNO = reqObj.Sktno, SKTNO1 = -1, FDBH = reqObj.StoreId, FDBH1 = -1 };
+                object oParam = new { ID = reqObj.InterfaceId, SKTNO = reqObj.Sktno, SKTNO1 = -1, FDBH = reqObj.StoreId, FDBH1 = -1 };
                 DataTable dt = DbHelper.SelectAll(sbSql.ToString(), oParam);
                 if (dt != null && dt.Rows.Count > 0)
                 {
